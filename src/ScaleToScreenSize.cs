@@ -76,9 +76,7 @@ public class ScaleToScreenSize : MonoBehaviour {
 		float textureAspectRatio = textureWidth/textureHeight;
 		
 		// TO CHECK ARE ITEM SIZE RESIZE TO SCREEN SIZE PERCENT 
-		float currentTextureWidthPercent = (myGUITexture.pixelInset.width*100)/screenWidth;
-		// The measured percent comes from the current pixelInset, so an image already inside the
-		// range keeps the texture's native size.
+		float currentTextureWidthPercent = (textureWidth*100)/screenWidth;
 		float currentTextureHeightPercent = (myGUITexture.pixelInset.height*100)/screenHeight;
 
 		//IF CURRENT TEXTURE SIZE LOWER THEN NEEDED -> RESIZE

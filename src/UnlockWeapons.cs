@@ -9,8 +9,6 @@ public class UnlockWeapons : MonoBehaviour {
 	void Start () {
 		if(PlayerPrefs.HasKey("unlockedIds")){
 			Debug.Log("has unlockedIds");
-			// Only the saved-list branch calls ArrangeWeaponsInUse; the first-run branch saves
-			// only.
 			weaponManager.SendMessage("ArrangeWeaponsInUse", PlayerPrefsX.GetIntArray("unlockedIds"));
 		} else {
 
@@ -23,6 +21,7 @@ public class UnlockWeapons : MonoBehaviour {
 				initUnlockedIds.Add(i);
 			}
 			PlayerPrefsX.SetIntArray("unlockedIds", initUnlockedIds.ToArray());
+			weaponManager.SendMessage("ArrangeWeaponsInUse", initUnlockedIds.ToArray());
 			
 
 		}
