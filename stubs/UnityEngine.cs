@@ -6,7 +6,7 @@ using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
-	public enum DeviceOrientation { Unknown, Portrait, LandscapeLeft }
+	public enum DeviceOrientation { Unknown, Portrait }
 
 	public class TooltipAttribute : Attribute { public TooltipAttribute (string tooltip) {} }
 
