@@ -46,6 +46,10 @@ public class ScaleToScreenSize : MonoBehaviour {
 		OrientationChange.OnOrientationChange += rotationChangeCallback;
 		scale();
 	}
+
+	void OnDestroy () {
+		OrientationChange.OnOrientationChange -= rotationChangeCallback;
+	}
 	
 	//On OnOrientationChange do scale() function
 	void Update(){

@@ -41,9 +41,7 @@ namespace UnityEngine {
 		public void SetActive (bool value) { activeSelf = value; }
 
 		public void SendMessage (string methodName, object value) {
-			bool received = false;
-			foreach (Component c in components) received |= Engine.Call(c, methodName, value);
-			if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
+			foreach (Component c in components) Engine.Call(c, methodName, value);
 		}
 
 		public static GameObject Find (string name) { return Engine.scene.Find(o => o.activeSelf && o.name == name); }
@@ -116,6 +114,7 @@ namespace UnityEngine {
 		static Dictionary<IEnumerator, float> waiting = new Dictionary<IEnumerator, float>();
 
 		public static void Load (string name) {
+			foreach (MonoBehaviour b in Scripts()) Call(b, "OnDestroy");
 			scene.Clear();
 			waiting.Clear();
 			Application.loadedLevelName = name;
@@ -138,10 +137,9 @@ namespace UnityEngine {
 			if (routine.MoveNext()) waiting[routine] = time + ((WaitForSeconds)routine.Current).seconds;
 		}
 
-		internal static bool Call (object target, string method, params object[] args) {
+		internal static void Call (object target, string method, params object[] args) {
 			MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m != null) m.Invoke(target, args);
-			return m != null;
 		}
 
 		static List<MonoBehaviour> Scripts () { return scene.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList(); }
