@@ -23,8 +23,7 @@ public class UnlockManager : MonoBehaviour {
 	void Awake(){
 		instance = this;
 
-		GameObject ADM = GameObject.Find("AlertDialogManager");
-		dialogManager = ADM.GetComponent<DialogManager>(); 
+		dialogManager = GameObject.Find("AlertDialogManager").GetComponent<DialogManager>();
 	}
 
 	// Use this for initialization
